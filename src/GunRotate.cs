@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class GunRotate: MonoBehaviour
+{
+	
+	
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		transform.Rotate (Vector3.up * Time.deltaTime * 20.5f);
+	}
+}

@@ -1,0 +1,118 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+public class MountSTAG : MonoBehaviour
+{
+    NavMeshAgent agent;
+    public float Speed = 1.0f;
+    public bool Death;
+    public GameObject targetPosition;
+    public int timethink;
+    public Transform Myself;
+    public bool run;
+    int index,indexR;
+    public float distance;
+    public float playerDist;
+    public GameObject Player;
+    public GameObject[] Targets;
+    public float attacktime=15f;
+
+
+    // Use this for initialization
+    void Start()
+    {
+        Player = GameObject.FindGameObjectWithTag("Player");
+        Targets = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+             Targets[i] = GameObject.Find("MTarget" + (i + 1));
+        }
+        Death=false;  
+        run=false;
+        agent=GetComponent<NavMeshAgent>();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+
+        Death = gameObject.GetComponent<DeathStag>().Death;
+
+        if (!Death)
+        {
+            if (timethink <= 0)
+            {
+                timethink = Random.Range(100, 500);
+                index = Random.Range(0, Targets.Length);
+                targetPosition = Targets[index];
+            }
+            else
+            {
+                timethink -= 1;
+                playerDist = Vector3.Distance(Player.transform.position, transform.position);
+                distance = Vector3.Distance(targetPosition.transform.position, transform.position);
+                if (playerDist > 50f)
+                {
+                    attacktime=16f;
+                    agent.SetDestination(targetPosition.transform.position);        
+                    if (distance < 2f)
+                    {
+                        gameObject.GetComponent<Animation>().CrossFade("idle1", 0.8f);
+                        agent.speed = 0.0f;
+                        agent.SetDestination(transform.position);
+                    }
+                    else
+                    {
+                        gameObject.GetComponent<Animation>().CrossFade("walk", 0.8f);
+                        agent.speed = 2f;
+                        agent.SetDestination(targetPosition.transform.position);
+                    }
+                }
+                else if (playerDist < 50f && playerDist > 5)
+                {
+                    
+                    if (distance < 2f)
+                    {
+
+                        gameObject.GetComponent<Animation>().CrossFade("idle1", 0.8f);
+                        agent.speed = 0.0f;
+                        agent.SetDestination(transform.position);
+                    }
+                    else
+                    {
+                        gameObject.GetComponent<Animation>().CrossFade("run", 1f);
+                        agent.speed = 7f;
+                        agent.SetDestination(targetPosition.transform.position);
+
+
+                    }
+                }
+                else if (playerDist < 5)
+                {
+                    if (attacktime > 0)
+                    {
+                        attacktime -= 1f;
+                        gameObject.GetComponent<Animation>().CrossFade("hornAttack1", 0.8f);
+                        agent.speed = 0.0f;
+
+                        Quaternion _lookRotation = Quaternion.LookRotation((Player.transform.position - this.transform.position).normalized);
+                        //over time
+                        transform.rotation = Quaternion.Lerp(transform.rotation, _lookRotation, Time.deltaTime * 5f);
+                    }
+                    else if (attacktime <= 0)
+                    {
+                        gameObject.GetComponent<Animation>().CrossFade("run", 1f);
+                        agent.speed = 7f;
+                        agent.SetDestination(targetPosition.transform.position);
+                    }
+                }
+
+            }
+
+
+        }
+        else if (Death)
+        {
+            agent.speed = 0.0f;
+        }
+    }
+}
