@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -65,6 +66,24 @@ namespace UnityEngine
 				}
 			}
 			return default(T);
+		}
+
+		public T[] GetComponents<T>()
+		{
+			return components.OfType<T>().ToArray();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			T found = GetComponent<T>();
+			foreach (Transform child in transform.children)
+			{
+				if (found == null)
+				{
+					found = child.gameObject.GetComponentInChildren<T>();
+				}
+			}
+			return found;
 		}
 
 		public T AddComponent<T>() where T : Component, new()
