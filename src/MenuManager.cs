@@ -189,7 +189,7 @@ else
         {
             MusicLabel.color = Color.red;
             MusicLabel.text = "Music Off";
-            SoundsLabel.fontSize = 33;
+            MusicLabel.fontSize = 33;
         }
 
         if (Input.GetKey(KeyCode.Escape))

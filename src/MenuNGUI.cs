@@ -161,11 +161,11 @@ public bool isEscapeClicked;
     {
         if (PlayerPrefs.GetString("MusicOn") == "True")
             {
-                    GetComponent<AudioSource>().mute = true;
+                    GetComponent<AudioSource>().mute = false;
             }
         if (PlayerPrefs.GetString("MusicOn") == "False")
             {
-                    GetComponent<AudioSource>().mute = false;
+                    GetComponent<AudioSource>().mute = true;
             }
 
         // The same panel transitions as Back.

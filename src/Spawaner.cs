@@ -111,7 +111,7 @@ public class Spawaner : MonoBehaviour {
 		//jungle levels
 		if(JL == 1 ){
 						leveltimer = 60.0F;
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 3; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
@@ -119,7 +119,7 @@ public class Spawaner : MonoBehaviour {
 			JL =100;
 				} else if(JL == 2 ){
 						leveltimer = 80.0F;
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 4; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
@@ -128,7 +128,7 @@ public class Spawaner : MonoBehaviour {
 
 				}else if(JL == 3 ){
 						leveltimer = 100.0F;
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 5; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
@@ -136,7 +136,7 @@ public class Spawaner : MonoBehaviour {
 			JL =100;
 
 				}else if(JL == 4 ){
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 6; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
@@ -144,7 +144,7 @@ public class Spawaner : MonoBehaviour {
 			JL =100;
 
 				}else if(JL == 5 ){
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 8; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
@@ -152,7 +152,7 @@ public class Spawaner : MonoBehaviour {
 			JL =100;
 
 				}else if(JL == 6 ){
-						JStage= (GameObject) Resources.Load ("JungleSTAG ",typeof (GameObject));
+						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 10; i++) {
 								GameObject SJstage;
 								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
