@@ -120,6 +120,7 @@ public class GameJobs
 		Session s = Level(1);
 		s.Do("frames 4800");
 		Assert.True(Obj("GameOver").activeSelf);
+		Assert.Contains("ads: unity, admob and applovin", Engine.Events);
 		s.Do("send MasterChild Restart", "frames 1");
 		Assert.Equal(2, Engine.Events.Count(e => e == "scene 1 \"1\" loaded"));
 		s.Do("frames 1", "send MasterChild nextLevel");
@@ -230,6 +231,7 @@ public class GameJobs
 		Assert.InRange(player.rotation.eulerAngles.y, 44f, 46f);
 		Movement move = player.GetComponent<Movement>();
 		Assert.True(move.aim);
+		Assert.True(Get<Animator>("Gun").GetBool("walk") && Get<Animator>("Gun").GetBool("aim"));
 		s.Do("frames 1", "press Jump", "frames 15");
 		Assert.True(player.position.y > 0.5f);
 		Assert.False(move.Walk || move.aim);

@@ -30,7 +30,7 @@ public class Rules
 	[Fact]
 	public void EachStagKindHasItsOwnDistanceBands()
 	{
-		var kinds = new (int level, string name, string at40, string at3, string close)[]
+		var kinds = new (int level, string name, string at32, string at3, string close)[]
 		{
 			(1, "JungleSTAG", "run", "hornAttack1", "hornAttack1"),
 			(7, "DesertSTAG", "walk", "hornAttack1", "hornAttack1"),
@@ -44,7 +44,7 @@ public class Rules
 			s.Do("frames 2");
 			GameObject stag = Obj(kind.name + "(Clone)");
 			Transform player = Obj("Player").transform;
-			foreach (var (distance, playing) in new[] { (60f, "walk"), (40f, kind.at40), (3f, kind.at3), (1f, kind.close) })
+			foreach (var (distance, playing) in new[] { (3f, kind.at3), (32f, kind.at32), (52f, "walk"), (1f, kind.close) })
 			{
 				player.position = stag.transform.position + new Vector3(distance, 0, 0);
 				s.Do("frames 1");

@@ -100,7 +100,7 @@ public class Session
 					break;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException)
+		catch (Exception e)
 		{
 			Console.WriteLine("cannot " + line + ": " + e.Message);
 		}

@@ -215,7 +215,10 @@ namespace UnityEngine
 			{
 				return;
 			}
-			GUI.matrix = Matrix4x4.identity;
+			if (message == "OnGUI")
+			{
+				GUI.matrix = Matrix4x4.identity;
+			}
 			try
 			{
 				method.Invoke(c, method.GetParameters().Length == 0 ? null : args);
