@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime => 0.02f;
 		public static int frameCount { get; internal set; }
-		public static float time => (float)now;
 	}
 
 	public enum KeyCode
@@ -45,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
-		public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
 
 		// Uniform over all rotations.
 		public static Quaternion rotation
