@@ -104,17 +104,10 @@ namespace UnityEngine
 			Engine.RequestLoad(index);
 		}
 
+		// An unknown name requests nothing.
 		public static void LoadLevel(string name)
 		{
-			foreach (var scene in Engine.BuildList)
-			{
-				if (scene.Value.name == name)
-				{
-					Engine.RequestLoad(scene.Key);
-					return;
-				}
-			}
-			Engine.Print("no scene \"" + name + "\" in the build list");
+			Engine.RequestLoad(Engine.IndexOf(name));
 		}
 
 		public static void Quit()

@@ -88,15 +88,25 @@ namespace UnityEngine
 
 		public static void Load(string name)
 		{
+			int index = IndexOf(name);
+			if (index >= 0)
+			{
+				Load(index);
+			}
+		}
+
+		// The build index of the scene of that name; -1, printed, when the list has none.
+		internal static int IndexOf(string name)
+		{
 			foreach (var scene in BuildList)
 			{
 				if (scene.Value.name == name)
 				{
-					Load(scene.Key);
-					return;
+					return scene.Key;
 				}
 			}
 			Print("no scene \"" + name + "\" in the build list");
+			return -1;
 		}
 
 		public static void Frame()
