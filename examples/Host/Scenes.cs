@@ -158,7 +158,7 @@ static class Scenes
 	}
 
 	// The player with its camera and gun, and the map that the gun hides while scoped.
-	static GameObject Player()
+	static void Player()
 	{
 		GameObject player = Make("Player", tag: "Player");
 		player.AddComponent<Movement>();
@@ -187,7 +187,6 @@ static class Scenes
 		// Seen from the player's camera, these corners bound x 0.7 to 0.95, y 0.6 to 0.95 of the screen.
 		viewport.topLeft = Make("MapTopLeft", cam.transform, x: 3.69504f, y: 5.19615f, z: 10).transform;
 		viewport.bottomRight = Make("MapBottomRight", cam.transform, x: 8.31384f, y: 1.15470f, z: 10).transform;
-		return player;
 	}
 
 	// Ten points in two rows ahead of x; the first straight ahead of a player at x facing z.
@@ -204,13 +203,13 @@ static class Scenes
 	static void Level()
 	{
 		rects = 0;
-		GameObject player = Player();
+		Player();
 		GameObject masterObject = Make("MasterChild");
 		masterObject.AddComponent<AudioSource>();
 		MasterChild master = masterObject.AddComponent<MasterChild>();
 		master.stages = new GameObject[0];
-		master._gun1 = player.GetComponentInChildren<Gun>();
-		master._gun2 = player.GetComponentInChildren<GunBehaviour>();
+		master._gun1 = GameObject.Find("Gun").GetComponent<Gun>();
+		master._gun2 = GameObject.Find("Gun").GetComponent<GunBehaviour>();
 		Transform ui = Make("UI Root").transform;
 		Transform play = Make("PlayMode", ui).transform;
 		master.pauseButton = Make("PauseButton", play);

@@ -73,19 +73,6 @@ namespace UnityEngine
 			return components.OfType<T>().ToArray();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			T found = GetComponent<T>();
-			foreach (Transform child in transform.children)
-			{
-				if (found == null)
-				{
-					found = child.gameObject.GetComponentInChildren<T>();
-				}
-			}
-			return found;
-		}
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();
