@@ -381,7 +381,7 @@ public class MasterChild: MonoBehaviour
 		admob.Admob.Instance().removeNativeBanner("Native3");
 		admob.Admob.Instance().removeNativeBanner("Native4");
 		AdsManager.Instance.ShowInterstitial();
-		Application.LoadLevel(1);
+		Application.LoadLevel(0);
 		
 	}
 }

@@ -126,9 +126,9 @@ public class GameJobs
 		s.Do("frames 1", "send MasterChild nextLevel");
 		Assert.True(Obj("Loading").activeSelf);
 		s.Do("frames 250");
-		Assert.Equal(3, Engine.Events.Count(e => e == "scene 1 \"1\" loaded"));
-		Assert.Equal(1, MenuManager.SceneSelection);
-		s.Do("frames 1", "send MasterChild menu", "frames 170");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal((true, false), (Obj("LevelSelection").activeSelf, Obj("MainMenu").activeSelf));
+		s.Do("load 1", "frames 2", "send MasterChild menu", "frames 170");
 		Assert.Equal(1, Application.loadedLevel);
 		s.Do("frames 20", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
