@@ -172,7 +172,7 @@ public class Session
 	static void Inspect(string name)
 	{
 		GameObject o = Engine.Objects.FirstOrDefault(x => x.name == name) ?? throw new ArgumentException("no object " + name);
-		Console.WriteLine(o.name + (o.activeInHierarchy ? " (active)" : " (inactive)") + " at " + o.transform.position + ", tag " + o.tag);
+		Console.WriteLine(o.name + (o.activeInHierarchy ? " (active)" : " (inactive)") + " at " + o.transform.position + ", rotation " + o.transform.rotation.eulerAngles + ", tag " + o.tag);
 		foreach (Component c in o.GetComponents<Component>().Skip(1))
 		{
 			List<string> state = new List<string>();
