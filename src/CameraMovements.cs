@@ -26,7 +26,7 @@ public class CameraMovements : MonoBehaviour {
 		// Both ends are fixed, so nothing accumulates. At 60 fps the camera sits about 2% of the
 		// way from CamP1 toward CamP2.
 		transform.position = Vector3.Lerp(CamPoints[0].position,CamPoints[1].position, Time.deltaTime * speed );
-		transform.forward = Vector3.Lerp(CamPoints[0].position,CamPoints[1].position, Time.deltaTime * speed );
+		transform.forward = CamPoints[1].position - CamPoints[0].position;
 		
 		}
 

@@ -272,6 +272,7 @@ public class GameJobs
 		s.Do("load 0", "frames 1");
 		Vector3 from = Obj("CamP1").transform.position, to = Obj("CamP2").transform.position;
 		Assert.Equal(Vector3.Lerp(from, to, Engine.FrameSeconds * 1.3f), Obj("PathCamera").transform.position);
+		Assert.True(Vector3.Distance((to - from).normalized, Obj("PathCamera").transform.forward) < 1e-4f);
 	}
 
 	[Fact]
