@@ -132,6 +132,7 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 					}
 					//ayer movment is back on
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
+					Time.timeScale =1;
 					Application.LoadLevel(Application.loadedLevel);
 				}
 				//if clicked main menu we goback to hte main menu
@@ -145,6 +146,7 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 					}
 					//ayer movment is back on
 					GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
+					Time.timeScale =1;
 					Application.LoadLevel(0);
 				}
 			}
@@ -177,6 +179,7 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 						//body moves
 						GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
 						//so user goes to the mian menu
+						Time.timeScale =1;
 						Application.LoadLevel(0);
 					}
 					//if clocked the next button the body moves and return to the next level
@@ -192,12 +195,17 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 						GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
 						int c =Application.loadedLevel;
 						
+						Time.timeScale =1;
 						Application.LoadLevel(c+1);
 					}
 					
 				}//otherwise the game completed window is called
 				else{
 					GUI.DrawTexture(GamecompletedR,GamecompletedText);
+					if (GUI.Button(mainMenuR1, string.Empty,mainMenuStyle1 )) {
+						Time.timeScale =1;
+						Application.LoadLevel(0);
+					}
 				}
 			}
 		}

@@ -156,7 +156,9 @@ public class LevelSelection_D : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetInt("L6") == 1){
-			Application.LoadLevel(0);
+			if(GUI.Button(GL6R,string.Empty,GL6Tex)){
+				Application.LoadLevel(0);
+			}
 		}
 	}
 }

@@ -166,6 +166,7 @@ public class MainManu : MonoBehaviour {
 		}
 		
 		if(isEscapeClicked == false){
+			Time.timeScale = 1f;
 			GUI.DrawTexture(titleR,titleText);
 			
 			//play

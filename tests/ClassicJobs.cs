@@ -21,6 +21,7 @@ public class ClassicJobs
 		Assert.False(Drawn("playStyle") || Get<AudioSource>("Menu").enabled);
 		s.Do("click noStyle", "frames 2");
 		Assert.Equal(2, Engine.Events.FindAll(e => e == "scene 0 \"menu\" loaded").Count);
+		Assert.Equal(1f, Time.timeScale);
 		s.Do("click moreStyle", "frames 1", "click playStyle", "frames 1");
 		Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Studio", Engine.Events);
 		Assert.Equal(1, Application.loadedLevel);
@@ -71,7 +72,9 @@ public class ClassicJobs
 		s.Do("load 1", "frames 1", "click nextText", "frames 1");
 		Assert.Equal(2, Application.loadedLevel);
 		PlayerPrefs.SetInt("L6", 1);
-		s.Do("load 1", "frames 1");
+		s.Do("load 1", "frames 2");
+		Assert.Equal(1, Application.loadedLevel);
+		s.Do("click GL6Tex", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
@@ -99,7 +102,7 @@ public class ClassicJobs
 		Assert.Equal(1, PlayerPrefs.GetInt("L2"));
 		Assert.True(Drawn("levelcompletedText") && Drawn("mainMenuStyle1"));
 		s.Do("click nextLevelStyle", "frames 1");
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal((3, 1f), (Application.loadedLevel, Time.timeScale));
 	}
 
 	[Fact]

@@ -148,5 +148,7 @@ public class Rules
 		Assert.True(Drawn("GamecompletedText"));
 		Assert.False(Drawn("nextLevelStyle"));
 		Assert.Equal(1, PlayerPrefs.GetInt("L6"));
+		s.Do("click mainMenuStyle1", "frames 1");
+		Assert.Equal((0, 1f), (Application.loadedLevel, Time.timeScale));
 	}
 }
