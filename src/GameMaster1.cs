@@ -137,6 +137,9 @@ public class GameMaster1 : MonoBehaviour {
 			}
 			//this is the go back button is click it we goback to the game with setting the body and time scale bak to 1
 			if (GUI.Button(noR, string.Empty,noStyle )) {
+				if(PlayerPrefs.GetString("MusicOn")=="True"){
+					GetComponent<AudioSource>().enabled=true;
+				}
 				GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
 				Time.timeScale=1;
 				adAds=1;

@@ -246,8 +246,8 @@ public class MasterChild: MonoBehaviour
 			Escape.gameObject.SetActive(true);
 		}
 		
-		int minutes = Mathf.FloorToInt (Levelstime / 60);  
-		int seconds = Mathf.FloorToInt (Levelstime - minutes * 60); 
+		int minutes = Mathf.FloorToInt (Mathf.Max (Levelstime, 0) / 60);  
+		int seconds = Mathf.FloorToInt (Mathf.Max (Levelstime, 0) - minutes * 60); 
 		string niceTime = string.Format ("{0:0}:{1:00}", minutes, seconds);
 		timeLabel.text = niceTime;
 		
