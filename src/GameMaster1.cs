@@ -76,9 +76,8 @@ public class GameMaster1 : MonoBehaviour {
 		
 		//here is the logic where the wolves spawn depending on there level
 		for (int i= 0; i< totalStagsWalk; i++) {
-			GameObject SjWolf;
 			//instantiate is a function for spwaning the object
-			SjWolf = Instantiate(WolfWalk,SpawnPoints[i].transform.position,SpawnPoints[i].transform.rotation) as GameObject;
+			Instantiate(WolfWalk,SpawnPoints[i].transform.position,SpawnPoints[i].transform.rotation);
 		}
 		
 	}

@@ -113,16 +113,14 @@ public class Spawaner : MonoBehaviour {
 						leveltimer = 60.0F;
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 3; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 				} else if(JL == 2 ){
 						leveltimer = 80.0F;
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 4; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 
@@ -130,32 +128,28 @@ public class Spawaner : MonoBehaviour {
 						leveltimer = 100.0F;
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 5; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 
 				}else if(JL == 4 ){
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 6; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 
 				}else if(JL == 5 ){
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 8; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 
 				}else if(JL == 6 ){
 						JStage= (GameObject) Resources.Load ("JungleSTAG",typeof (GameObject));
 						for (int i= 0; i< 10; i++) {
-								GameObject SJstage;
-								SJstage = Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation) as GameObject;
+								Instantiate (JStage, JungleSpawnpoints[i].transform.position, JungleSpawnpoints[i].transform.rotation);
 						}
 			JL =100;
 
@@ -166,47 +160,41 @@ public class Spawaner : MonoBehaviour {
 			leveltimer = 60.0F;
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 2; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 		} else if(DL == 2 ){
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 4; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 			
 		}else if(DL == 3 ){
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 5; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 			
 		}else if(DL == 4 ){
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 7; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 			
 		}else if(DL == 5 ){
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 8; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 			
 		}else if(DL == 6 ){
 			DStage= (GameObject) Resources.Load ("DesertSTAG",typeof (GameObject));
 			for (int i= 0; i< 10; i++) {
-				GameObject SDstage;
-				SDstage = Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (DStage, DesertSpawnpoints[i].transform.position, DesertSpawnpoints[i].transform.rotation);
 			}
 			DL =100;
 
@@ -218,48 +206,42 @@ public class Spawaner : MonoBehaviour {
 			leveltimer = 60.0F;
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 2; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
 		} else if(ML == 2 ){
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 4; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
 		}else if(ML == 3 ){
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 6; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
 		}else if(ML == 4 ){
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 8; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
 		}else if(ML == 5 ){
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 9; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
 		}else if(ML == 6 ){
 			MStage= (GameObject) Resources.Load ("MountSTAG",typeof (GameObject));
 			for (int i= 0; i< 10; i++) {
-				GameObject SMstage;
-				SMstage = Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (MStage, MountSpawnpoints[i].transform.position, MountSpawnpoints[i].transform.rotation);
 			}
 			ML =100;
 			
@@ -270,48 +252,42 @@ public class Spawaner : MonoBehaviour {
 			leveltimer = 60.0F;
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 2; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
 		} else if(SL == 2 ){
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 4; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
 		}else if(SL == 3 ){
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 6; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
 		}else if(SL == 4 ){
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 7; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
 		}else if(SL == 5 ){
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 9; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
 		}else if(SL == 6 ){
 			SStage= (GameObject) Resources.Load ("SnowStag",typeof (GameObject));
 			for (int i= 0; i< 10; i++) {
-				GameObject SSstage;
-				SSstage = Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation) as GameObject;
+				Instantiate (SStage, SnowSpawnpoints[i].transform.position, SnowSpawnpoints[i].transform.rotation);
 			}
 			SL =100;
 			
