@@ -193,10 +193,8 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 						}
 						//player moves
 						GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = true;
-						int c =Application.loadedLevel;
-						
 						Time.timeScale =1;
-						Application.LoadLevel(c+1);
+						Application.LoadLevel(Application.loadedLevel+1);
 					}
 					
 				}//otherwise the game completed window is called

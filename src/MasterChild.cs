@@ -188,7 +188,6 @@ public class MasterChild: MonoBehaviour
 	void LateUpdate(){
 		stages = GameObject.FindGameObjectsWithTag ("Enemy");
 		RemianedStages = stages.Length;
-		int KilledStages = TotalStqages - RemianedStages;
 		if (isGameOver == true) {
 			if (togle == 1) {
 				admob.Admob.Instance().removeBanner("Banner1");
@@ -251,8 +250,7 @@ public class MasterChild: MonoBehaviour
 		string niceTime = string.Format ("{0:0}:{1:00}", minutes, seconds);
 		timeLabel.text = niceTime;
 		
-		string tstages = string.Format ("{0}", RemianedStages);
-		StagesLabel.text = tstages;
+		StagesLabel.text = string.Format ("{0}", RemianedStages);
 		
 		if (Levelstime < 0) {
 			
