@@ -75,8 +75,8 @@ public class JungleSTAG: MonoBehaviour
 						attacktime--;
 						gameObject.GetComponent<Animation> ().CrossFade ("hornAttack1", 0.8f);
 						agent.speed = 0;
-						Quaternion rotations1 = Quaternion.LookRotation ((((Player.transform.position)- transform.position).normalized));
-						transform.rotation = Quaternion.Lerp (transform.rotation, rotations1, Time.deltaTime * 7);
+						Quaternion lookRotation = Quaternion.LookRotation ((Player.transform.position - transform.position).normalized);
+						transform.rotation = Quaternion.Lerp (transform.rotation, lookRotation, Time.deltaTime * 7);
 					} else if (attacktime <= 0) {
 						gameObject.GetComponent<Animation> ().CrossFade ("run", 1f);
 						agent.speed = 7;
