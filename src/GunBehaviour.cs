@@ -64,7 +64,7 @@ public class GunBehaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		fireCounter +=Time.deltaTime;
-		var ray = NormalCamera.GetComponent<Camera>().ViewportPointToRay(new Vector3(0.5f,0.5f, 0));
+		var ray = NormalCamera.ViewportPointToRay(new Vector3(0.5f,0.5f, 0));
 		 
 		if (Physics.Raycast(ray,out hit,1000))
 		{
@@ -95,7 +95,7 @@ public class GunBehaviour : MonoBehaviour {
 		{
 			map.gameObject.SetActive(false);
 			// Zoom changes apply only while NormalCamera is enabled.
-			if(NormalCamera.GetComponent<Camera>().enabled==true)
+			if(NormalCamera.enabled==true)
 			{
 				anim.SetBool("zoom",true);
 				// FOV moves 5% of the remaining gap per frame at 60 fps. Going from 60 toward 20,
@@ -109,7 +109,7 @@ public class GunBehaviour : MonoBehaviour {
 		{
 		   
 		   map.gameObject.SetActive(true);
-		   if(NormalCamera.GetComponent<Camera>().enabled==true)
+		   if(NormalCamera.enabled==true)
 			{
 				anim.SetBool("zoom",false);
 				
@@ -159,9 +159,9 @@ public class GunBehaviour : MonoBehaviour {
 		}	
 		Rigidbody projectileInst = (Rigidbody) Instantiate (Projectile, BulletSpawn.position, BulletSpawn.rotation) ;
 
-		projectileInst.GetComponent<Rigidbody>().AddForce(BulletSpawn.transform.forward*10);
+		projectileInst.AddForce(BulletSpawn.transform.forward*10);
 			
-		projectileInst.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles*10);
+		projectileInst.AddTorque(Random.rotation.eulerAngles*10);
 		
 		Instantiate (Muzzle, MuzzleSpawn.position, MuzzleSpawn.rotation) ;
 	}
@@ -200,12 +200,12 @@ public class GunBehaviour : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0), Quaternion.identity, new Vector3 (1f /rx, 1f / ry, 1f)); 
 			if(Zooming==false)
 			{
-			   if(NormalCamera.GetComponent<Camera>().enabled==true)
+			   if(NormalCamera.enabled==true)
 				{
 					GUI.DrawTexture(crosshairR,crosshairText);
 				}   	
 			}
-		else if(Zooming==true && NormalCamera.GetComponent<Camera>().enabled==true) 
+		else if(Zooming==true && NormalCamera.enabled==true) 
 		{
 			GUI.DrawTexture(ZoomR,ZoomText);
 		}
